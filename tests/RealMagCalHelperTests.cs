@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.CompilerServices;
 using Melvolin.Algorithm.RealMagCal.Entity;
 using Melvolin.Algorithm.RealMagCal.Utils;
 using Xunit;
@@ -71,6 +73,21 @@ namespace Melvolin.Algorithm.RealMagCal.Tests
         }
 
         [Fact]
+        public void RealMagCalOut_ReleasesTheSeriesItPins()
+        {
+            WeakReference series = RunOutAndForgetASeries();
+            GC.Collect();
+            Assert.False(series.IsAlive);
+
+            RealMagCalOutParameter parameter = OutParameter(3);
+            parameter.magY = null;
+            Assert.Throws<NullReferenceException>(() => RealMagCalHelper.RealMagCalOut(parameter));
+            // Finalizing the wrapper left half-built by the null series must not end the process.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        [Fact]
         public void RealMagCalOutN_TruncatesDataSizeToTheCountOfDistances()
         {
             RealMagCalOutParameterN parameter = new RealMagCalOutParameterN { dataSize = 2.7 };
@@ -86,6 +103,14 @@ namespace Melvolin.Algorithm.RealMagCal.Tests
             Assert.Equal(new double[] { -2, 0 }, result.distance3);
             Assert.Same(parameter.ftempOut, result.ftempOut);
             Assert.Equal(20, result.ftempOut.Length);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference RunOutAndForgetASeries()
+        {
+            RealMagCalOutParameter parameter = OutParameter(3);
+            RealMagCalHelper.RealMagCalOut(parameter);
+            return new WeakReference(parameter.gyroInY);
         }
 
         private static RealMagCalOutParameter OutParameter(int samples)

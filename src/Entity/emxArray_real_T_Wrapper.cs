@@ -48,7 +48,9 @@ namespace Melvolin.Algorithm.RealMagCal.Entity
         public void Dispose()
         {
             dataHandle.Free();
-            sizeHandle.Free();
+            // A null array stops the constructor before sizeHandle is allocated.
+            if (sizeHandle.IsAllocated)
+                sizeHandle.Free();
             GC.SuppressFinalize(this);
         }
 

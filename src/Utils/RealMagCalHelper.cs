@@ -98,22 +98,22 @@ namespace Melvolin.Algorithm.RealMagCal.Utils
         {
             RealMagCalOutResult realMagCalOutResult = new RealMagCalOutResult();
 
-            // Each wrapper pins its array until it is disposed or finalized. The native call
-            // therefore reads and writes the caller's arrays directly.
-            emxArray_real_T_Wrapper gyroInX = new emxArray_real_T_Wrapper(realMagCalOutParameter.gyroInX);
-            emxArray_real_T_Wrapper gyroInY = new emxArray_real_T_Wrapper(realMagCalOutParameter.gyroInY);
-            emxArray_real_T_Wrapper gyroInZ = new emxArray_real_T_Wrapper(realMagCalOutParameter.gyroInZ);
-            emxArray_real_T_Wrapper magX = new emxArray_real_T_Wrapper(realMagCalOutParameter.magX);
-            emxArray_real_T_Wrapper magY = new emxArray_real_T_Wrapper(realMagCalOutParameter.magY);
-            emxArray_real_T_Wrapper magZ = new emxArray_real_T_Wrapper(realMagCalOutParameter.magZ);
-            emxArray_real_T_Wrapper statesOut1 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut1);
-            emxArray_real_T_Wrapper statesOut2 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut2);
-            emxArray_real_T_Wrapper statesOut3 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut3);
-            emxArray_real_T_Wrapper statesOut4 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut4);
-            emxArray_real_T_Wrapper statesOut5 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut5);
-            emxArray_real_T_Wrapper statesOut6 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut6);
-            emxArray_real_T_Wrapper statesOut7 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut7);
-            emxArray_real_T_Wrapper statesOut8 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut8);
+            // Each wrapper pins its array until it is disposed when this method ends. The native
+            // call therefore reads and writes the caller's arrays directly.
+            using emxArray_real_T_Wrapper gyroInX = new emxArray_real_T_Wrapper(realMagCalOutParameter.gyroInX);
+            using emxArray_real_T_Wrapper gyroInY = new emxArray_real_T_Wrapper(realMagCalOutParameter.gyroInY);
+            using emxArray_real_T_Wrapper gyroInZ = new emxArray_real_T_Wrapper(realMagCalOutParameter.gyroInZ);
+            using emxArray_real_T_Wrapper magX = new emxArray_real_T_Wrapper(realMagCalOutParameter.magX);
+            using emxArray_real_T_Wrapper magY = new emxArray_real_T_Wrapper(realMagCalOutParameter.magY);
+            using emxArray_real_T_Wrapper magZ = new emxArray_real_T_Wrapper(realMagCalOutParameter.magZ);
+            using emxArray_real_T_Wrapper statesOut1 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut1);
+            using emxArray_real_T_Wrapper statesOut2 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut2);
+            using emxArray_real_T_Wrapper statesOut3 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut3);
+            using emxArray_real_T_Wrapper statesOut4 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut4);
+            using emxArray_real_T_Wrapper statesOut5 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut5);
+            using emxArray_real_T_Wrapper statesOut6 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut6);
+            using emxArray_real_T_Wrapper statesOut7 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut7);
+            using emxArray_real_T_Wrapper statesOut8 = new emxArray_real_T_Wrapper(realMagCalOutParameter.statesOut8);
 
             // These replace any distance arrays already on the parameter. Their length comes from
             // gyroInX, so an empty gyroInX yields empty outputs.
@@ -121,9 +121,9 @@ namespace Melvolin.Algorithm.RealMagCal.Utils
             realMagCalOutParameter.distance2 = new double[realMagCalOutParameter.gyroInX.Length];
             realMagCalOutParameter.distance3 = new double[realMagCalOutParameter.gyroInX.Length];
 
-            emxArray_real_T_Wrapper distance1 = new emxArray_real_T_Wrapper(realMagCalOutParameter.distance1);
-            emxArray_real_T_Wrapper distance2 = new emxArray_real_T_Wrapper(realMagCalOutParameter.distance2);
-            emxArray_real_T_Wrapper distance3 = new emxArray_real_T_Wrapper(realMagCalOutParameter.distance3);
+            using emxArray_real_T_Wrapper distance1 = new emxArray_real_T_Wrapper(realMagCalOutParameter.distance1);
+            using emxArray_real_T_Wrapper distance2 = new emxArray_real_T_Wrapper(realMagCalOutParameter.distance2);
+            using emxArray_real_T_Wrapper distance3 = new emxArray_real_T_Wrapper(realMagCalOutParameter.distance3);
 
             RealMagCalOut(
                 gyroInX.Value,
