@@ -1,3 +1,4 @@
+using System.Runtime.InteropServices;
 using Melvolin.Algorithm.RealMagCal.Entity;
 
 namespace Melvolin.Algorithm.RealMagCal.Utils
@@ -12,14 +13,14 @@ namespace Melvolin.Algorithm.RealMagCal.Utils
         /// Per-sample update. Blittable double arrays are pinned for the call rather than copied,
         /// so whatever the native side writes lands in the caller's arrays.
         /// </summary>
-        [System.Runtime.InteropServices.DllImport("RealMagCal.dll", EntryPoint = "RealMagCal", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        [DllImport("RealMagCal.dll", EntryPoint = "RealMagCal", CallingConvention = CallingConvention.Cdecl)]
         private static extern void RealMagCal(double[] acc, double[] gyro, double[] mag, double[] q, double[] states, double[] covariance, double[] dt_imu, double[] g_temp, double[] flagOut);
 
         /// <summary>
         /// Batch run over recorded series. Each emxArray_real_T is passed by value, but its data
         /// pointer refers to a managed array pinned by a wrapper.
         /// </summary>
-        [System.Runtime.InteropServices.DllImport("RealMagCalOut.dll", EntryPoint = "RealMagCalOut", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        [DllImport("RealMagCalOut.dll", EntryPoint = "RealMagCalOut", CallingConvention = CallingConvention.Cdecl)]
         private static extern void RealMagCalOut(emxArray_real_T gyroInX,
             emxArray_real_T gyroInY,
             emxArray_real_T gyroInZ,
@@ -43,7 +44,7 @@ namespace Melvolin.Algorithm.RealMagCal.Utils
         /// <summary>
         /// Batch variant that takes plain arrays with an explicit sample count, passed as a double.
         /// </summary>
-        [System.Runtime.InteropServices.DllImport("RealMagCalOutN.dll", EntryPoint = "RealMagCalOutN", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        [DllImport("RealMagCalOutN.dll", EntryPoint = "RealMagCalOutN", CallingConvention = CallingConvention.Cdecl)]
         private static extern void RealMagCalOutN(double N, double[] gyroInX,
             double[] gyroInY,
             double[] gyroInZ,
